@@ -1,7 +1,7 @@
 /// <summary>
 /// Item ids run 0 to 14 with no gaps or repeats. WET_ZOUKIN has its own id, apart from ZOUKIN.
 /// </summary>
-public static class Item
+public static class ItemNumber
 {
   public const int ZOUKIN = 0;
   public const int HATAKI = 1;

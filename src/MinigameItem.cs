@@ -1,5 +1,5 @@
 /// <summary>
-/// A separate numbering from Item: M_CARROT is 1, but Item.CARROT is 6.
+/// A separate numbering from ItemNumber: M_CARROT is 1, but ItemNumber.CARROT is 6.
 /// </summary>
 public static class MinigameItem
 {
