@@ -240,7 +240,8 @@ public class Stage
             return go;
         }
         if (field.StartsWith("text")) {
-            go.AddComponent<Text>();
+            // The kitchen clock starts at 00:00.
+            go.AddComponent<Text>().text = field.EndsWith("Time") ? "00" : string.Empty;
         } else {
             go.AddComponent<Image>();
         }
@@ -274,7 +275,12 @@ public class Stage
         if (!eventSystem.enabled) {
             return "(input is off: the tap is dropped)";
         }
-        press();
+        try {
+            press();
+        } catch (TargetInvocationException e) {
+            // As in Unity, a handler's exception is logged and the game goes on.
+            Debug.Log(e.InnerException);
+        }
         return null;
     }
 

@@ -142,9 +142,16 @@ namespace UnityEngine
             Step(routine);
         }
 
+        // A coroutine that throws is logged and ends, as in Unity.
         private static void Step(Routine routine)
         {
-            if (routine.owner == null || !routine.body.MoveNext()) {
+            bool more = false;
+            try {
+                more = routine.owner != null && routine.body.MoveNext();
+            } catch (Exception e) {
+                Debug.Log(e);
+            }
+            if (!more) {
                 routines.Remove(routine);
                 return;
             }
