@@ -99,11 +99,10 @@ public class Stage
     public string Do(string line)
     {
         string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0) {
-            return Screen();
-        }
         string note = null;
-        if (words[0] == "offline" || words[0] == "online") {
+        if (words.Length == 0) {
+            // An empty line only lets the time run.
+        } else if (words[0] == "offline" || words[0] == "online") {
             Application.internetReachability = words[0] == "online" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
         } else if (words[0] == "platform" && words.Length == 2 && Enum.TryParse(words[1], out RuntimePlatform platform)) {
             Application.platform = platform;
@@ -293,7 +292,7 @@ public class Stage
         }
     }
 
-    private bool Shown(string key)
+    public bool Shown(string key)
     {
         return Objects.TryGetValue(key, out GameObject go) && go != null && go.activeInHierarchy;
     }

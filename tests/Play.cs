@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,7 +9,13 @@ using Xunit;
 // Builds a scene through the example's Stage, saving in a folder of the test's own.
 public abstract class Play : IDisposable
 {
-    protected readonly string folder = Path.Combine(Path.GetTempPath(), "escape-test-" + Guid.NewGuid().ToString("N"));
+    private readonly System.Collections.Generic.List<string> folders = new System.Collections.Generic.List<string>();
+    private string folder;
+
+    protected Play()
+    {
+        folder = NewFolder();
+    }
     protected Stage stage;
 
     protected Stage Open(string manager = "GameManager")
@@ -18,13 +25,61 @@ public abstract class Play : IDisposable
         return stage;
     }
 
+    // Starts with this progress saved, as an earlier session would have left it.
+    protected Stage Given(Action<UserData> progress, string manager = "GameManager")
+    {
+        stage?.Close();
+        Application.persistentDataPath = folder;
+        UserData userData = new UserData { sawOpening = 1 };
+        progress(userData);
+        SaveData.SetClass("UserData", userData);
+        SaveData.Save();
+        return Open(manager);
+    }
+
+    // Leaves the scene and starts anew from the save file alone, as a new run of the program.
+    protected Stage Restart(string manager = "GameManager")
+    {
+        stage.Close();
+        string next = NewFolder();
+        Directory.CreateDirectory(next);
+        File.Copy(Path.Combine(folder, "SaveData.json"), Path.Combine(next, "SaveData.json"));
+        folder = next;
+        return Open(manager);
+    }
+
+    protected string Do(params string[] commands)
+    {
+        string screen = null;
+        foreach (string command in commands) {
+            screen = stage.Do(command);
+        }
+        return screen;
+    }
+
+    protected static UserData Saved()
+    {
+        return SaveData.GetClass("UserData", new UserData());
+    }
+
+    protected bool Shown(string key)
+    {
+        return stage.Shown(key);
+    }
+
+    private string NewFolder()
+    {
+        folders.Add(Path.Combine(Path.GetTempPath(), "escape-test-" + Guid.NewGuid().ToString("N")));
+        return folders.Last();
+    }
+
     public void Dispose()
     {
         stage?.Close();
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Application.platform = RuntimePlatform.LinuxPlayer;
-        if (Directory.Exists(folder)) {
-            Directory.Delete(folder, true);
+        foreach (string used in folders.Where(Directory.Exists)) {
+            Directory.Delete(used, true);
         }
     }
 }
