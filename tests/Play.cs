@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +11,7 @@ using Xunit;
 // Builds a scene through the example's Stage, saving in a folder of the test's own.
 public abstract class Play : IDisposable
 {
-    private readonly System.Collections.Generic.List<string> folders = new System.Collections.Generic.List<string>();
+    private readonly List<string> folders = new List<string>();
     private string folder;
 
     protected Play()
@@ -25,15 +27,15 @@ public abstract class Play : IDisposable
         return stage;
     }
 
-    // Starts with this progress saved, as an earlier session would have left it.
+    // Starts from a save file holding this progress, as an earlier session would have left it.
     protected Stage Given(Action<UserData> progress, string manager = "GameManager")
     {
         stage?.Close();
-        Application.persistentDataPath = folder;
         UserData userData = new UserData { sawOpening = 1 };
         progress(userData);
-        SaveData.SetClass("UserData", userData);
-        SaveData.Save();
+        folder = NewFolder();
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "SaveData.json"), JsonSerializer.Serialize(new Dictionary<string, string> { { "UserData", JsonUtility.ToJson(userData) } }));
         return Open(manager);
     }
 
