@@ -197,10 +197,10 @@ public class Stage
     private object Element(string name, Type type, int i)
     {
         if (type == typeof(GameObject)) {
-            return Make(name + i, name);
+            return Make(name + "[" + i + "]", name);
         }
         if (type == typeof(Text)) {
-            return Make(name + i).AddComponent<Text>();
+            return Make(name + "[" + i + "]").AddComponent<Text>();
         }
         if (type == typeof(Sprite)) {
             return new Sprite { name = name == "spriteItemList" ? ItemSpriteName(i) : name + i };
@@ -211,8 +211,8 @@ public class Stage
         GameObject background = Make("Background");
         background.transform.SetParent(slot.transform, false);
         Objects.Remove("Background");
-        Objects["imageItemList" + i].name = "ItemImage";
-        Objects["imageItemList" + i].transform.SetParent(background.transform, false);
+        Objects["imageItemList[" + i + "]"].name = "ItemImage";
+        Objects["imageItemList[" + i + "]"].transform.SetParent(background.transform, false);
         Toggle toggle = slot.AddComponent<Toggle>();
         toggle.group = (ToggleGroup)Manager.GetType().GetField("itemToggleGroup").GetValue(Manager);
         toggle.interactable = false;
@@ -304,13 +304,13 @@ public class Stage
 
     private string Slot(int i)
     {
-        string picture = Shown("imageItemList" + i) ? Get<Image>("imageItemList" + i).sprite.name : "-";
+        string picture = Shown("imageItemList[" + i + "]") ? Get<Image>("imageItemList[" + i + "]").sprite.name : "-";
         return Get<Toggle>("ToggleItem" + (i + 1)).isOn ? "*" + picture : picture;
     }
 
     private bool Found(int i)
     {
-        return !Get<Image>("imageItemList" + i).color.Equals(new Color(1f, 1f, 1f, 1f));
+        return !Get<Image>("imageItemList[" + i + "]").color.Equals(new Color(1f, 1f, 1f, 1f));
     }
 
     private static void Line(StringBuilder screen, string label, string text)

@@ -75,7 +75,7 @@ public class EscapeTests : Play
     public void TextPuzzleWrapsAndItsAnswerOpensTheShelfForTheDuster()
     {
         Open();
-        Text over = Get<Text>("textList0");
+        Text over = Get<Text>("textList[0]");
         Do("ClickLeftTextButton 0");
         Assert.Equal(TextQuest.overStringList[4], over.text);
         Do("ClickRightTextButton 0", "ClickRightTextButton 0");
@@ -95,7 +95,7 @@ public class EscapeTests : Play
         Assert.Equal(1, Saved().hasUsedHataki);
         Assert.Contains("zoom: zoomWoodFrame", Do("TapLiving4DoorBoard"));
         Do("ClickWoodBoardSwicth 0", "ClickWoodBoardSwicth 1", "ClickWoodBoardSwicth 2");
-        Assert.Equal(WoodBoard.colorList[1], Get<Image>("woodSwitch2").color);
+        Assert.Equal(WoodBoard.colorList[1], Get<Image>("woodSwitch[2]").color);
         string screen = Do("ClickWoodBoardSwicth 3");
         Assert.Contains("view: WASHITU1 ", screen);
         Assert.Contains("sounds: switch2 correct sliding_door", screen);
@@ -108,13 +108,13 @@ public class EscapeTests : Play
         Open();
         Assert.Contains("view: WASHITU2_SWITCH ", Do("TapNearWashitu2Switch"));
         Do(WashituSwitch.CORRECT_LIST.Select(n => "ClickLightSwitch " + n).ToArray());
-        Assert.True(Shown("LightGroup0"));
+        Assert.True(Shown("LightGroup[0]"));
         Assert.Equal(1, Saved().hasClearedWashituLightQuest);
         Do("PointerDownMoveBack");
         Assert.Contains("message: 暗くてよく見えないのう…。", Do("TapNearWashitu2Mirror"));
         Assert.Contains("inventory: driver - - - -", Do("TapWashitu1LightEffect"));
         Assert.Contains("view: WASHITU2 ", Do("TapNearWashitu2Switch"));
-        Assert.False(Shown("LightGroup0"));
+        Assert.False(Shown("LightGroup[0]"));
         Assert.Contains("view: WASHITU2_CHAIR ", Do("TapNearWashitu2Chair"));
     }
 
@@ -180,7 +180,7 @@ public class EscapeTests : Play
         Open();
         Do("TapTableNumberButton 0", "TapTableNumberButton 0");
         Do(Enumerable.Repeat("TapTableNumberButton 1", 7).ToArray());
-        Assert.Equal("7", Get<Text>("washituTexts1").text);
+        Assert.Equal("7", Get<Text>("washituTexts[1]").text);
         Assert.Contains("inventory: akapen - - - -", Do("TapAkapen", "PushButtonGetItem"));
         Do("select 1");
         Do(Enumerable.Range(0, 31).Where(d => Callendar.CORRECT[d] == 1).Select(d => "TapCallenderNumber " + d + " Check" + d).ToArray());
@@ -319,7 +319,7 @@ public class EscapeTests : Play
         Assert.Contains("#脱出ゲーム", Do("PushButtonTweet"));
         Assert.Contains("opened: http://links.example/velrebexApp", Do("PushButtonMoreApp"));
         Assert.DoesNotContain("opened:", Do("PushButtonReview"));
-        Assert.Contains("opened: market://details?id=", Do("platform Android", "PushButtonAppDetectiveHiyoko4"));
+        Assert.Contains("opened: market://details?id=", Do("platform Android", "PushButtonReview"));
         Assert.Contains("opened: itms-apps://", Do("platform IPhonePlayer", "PushButtonReview"));
     }
 
