@@ -68,8 +68,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time => (float)Engine.now;
-
         public static float deltaTime => Engine.FrameTime;
     }
 

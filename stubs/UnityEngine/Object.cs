@@ -206,11 +206,7 @@ namespace UnityEngine
 
         public Vector3 localEulerAngles { get; set; }
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent => parentTransform;
 
         public void SetParent(Transform parent)
         {

@@ -40,11 +40,6 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
-
-        public override string ToString()
-        {
-            return $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
-        }
     }
 
     public class Sprite : Object
@@ -111,15 +106,12 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
     public enum RuntimePlatform
     {
         LinuxPlayer,
-        WindowsPlayer,
-        OSXPlayer,
         Android,
         IPhonePlayer
     }
