@@ -119,7 +119,12 @@ public class Stage
             if (method == null) {
                 return "unknown command: " + line + Environment.NewLine + Screen();
             }
-            object[] arguments = method.GetParameters().Select((p, i) => Argument(p.ParameterType, words[i + 1])).ToArray();
+            object[] arguments;
+            try {
+                arguments = method.GetParameters().Select((p, i) => Argument(p.ParameterType, words[i + 1])).ToArray();
+            } catch (FormatException) {
+                return "not a number: " + line + Environment.NewLine + Screen();
+            }
             if (!targets.TryGetValue(method.Name, out string target) && method.Name.StartsWith("Tap")) {
                 target = char.ToLower(method.Name[3]) + method.Name.Substring(4);
             }

@@ -232,6 +232,7 @@ public class EscapeTests : Play
         Assert.Contains("inventory: coin - - - -", Do("TapColorSwitchLightEffect"));
         Do("PushButtonGetItem", "TapLiving1PigBox", "select 1", "TapPigBox");
         Assert.Equal(new Vector3(-95, 5, 0), stage.Objects["key3"].transform.localPosition);
+        Assert.Equal(1, Saved().hasUsedCoin);
         Assert.Contains("inventory: key3 - - - -", Do("TapKey3"));
     }
 
