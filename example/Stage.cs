@@ -11,7 +11,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 public class Stage
 {
@@ -128,8 +127,13 @@ public class Stage
             if (!targets.TryGetValue(method.Name, out string target) && method.Name.StartsWith("Tap")) {
                 target = char.ToLower(method.Name[3]) + method.Name.Substring(4);
             }
-            // A button on an object that is gone or hidden cannot be tapped.
-            note = target != null && Objects.ContainsKey(target) && !Shown(target) ? "(nothing to tap there)" : Tap(() => method.Invoke(Manager, arguments));
+            // A button on an object that is gone or hidden cannot be tapped, though the press is made.
+            bool gone = target != null && Objects.ContainsKey(target) && !Shown(target);
+            note = Tap(() => {
+                if (!gone) {
+                    method.Invoke(Manager, arguments);
+                }
+            }) ?? (gone ? "(nothing to tap there)" : null);
         }
         Settle();
         return (note == null ? string.Empty : note + Environment.NewLine) + Screen();
