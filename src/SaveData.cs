@@ -21,7 +21,7 @@ public static class SaveData
     get { return Path.Combine(Application.persistentDataPath, FILE_NAME); }
   }
 
-  private static Dictionary<string, string> Dictionary
+  private static Dictionary<string, string> Entries
   {
     get {
       if (saveDictionary == null || loadedPath != FilePath) {
@@ -36,7 +36,7 @@ public static class SaveData
 
   public static void SetClass<T>(string key, T obj)
   {
-    Dictionary[key] = JsonUtility.ToJson(obj);
+    Entries[key] = JsonUtility.ToJson(obj);
   }
 
   /// <summary>
@@ -45,12 +45,12 @@ public static class SaveData
   public static T GetClass<T>(string key, T defaultValue)
   {
     string json;
-    return Dictionary.TryGetValue(key, out json) ? JsonUtility.FromJson<T>(json) : defaultValue;
+    return Entries.TryGetValue(key, out json) ? JsonUtility.FromJson<T>(json) : defaultValue;
   }
 
   public static void Save()
   {
     Directory.CreateDirectory(Application.persistentDataPath);
-    File.WriteAllText(FilePath, System.Text.Json.JsonSerializer.Serialize(Dictionary));
+    File.WriteAllText(FilePath, System.Text.Json.JsonSerializer.Serialize(Entries));
   }
 }
