@@ -21,6 +21,12 @@ public class Stage
         { "textHintBody", "imageHint" }, { "help1", "imageHelp" }, { "help2", "imageHelp" }, { "help3", "imageHelp" },
         { "zoomItems", "panelZoom" }, { "buttonZoomClose", "panelZoom" },
         { "zoomKichenRightDoor", "zoomKitchenRight" }, { "zoomKichenLeftDoor", "zoomKitchenLeft" }, { "carrot", "yasaiGroup" },
+        { "washituLightEffect", "LightGroup[0]" }, { "nasu", "zoomWindowView" },
+    };
+
+    // What lies in front of an object until it is taken away.
+    private static readonly Dictionary<string, string> covers = new Dictionary<string, string> {
+        { "key1", "leftPicture" }, { "carrot", "wallFlower" },
     };
 
     // The object each TapX handler's button sits on, where it is not the field named x.
@@ -128,7 +134,7 @@ public class Stage
                 target = char.ToLower(method.Name[3]) + method.Name.Substring(4);
             }
             // A button on an object that is gone or hidden cannot be tapped, though the press is made.
-            bool gone = target != null && Objects.ContainsKey(target) && !Shown(target);
+            bool gone = target != null && Objects.ContainsKey(target) && (!Shown(target) || covers.ContainsKey(target) && Shown(covers[target]));
             note = Tap(() => {
                 if (!gone) {
                     method.Invoke(Manager, arguments);

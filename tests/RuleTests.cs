@@ -169,9 +169,9 @@ public class RuleTests : Play
     {
         Open("MinigameManager");
         MinigameManager game = (MinigameManager)stage.Manager;
-        Do("TapTomato", "TapCarrot", "TapToumorokoshi", "TapKinoko", "TapNasu", "TapOnion");
+        Do("TapTomato", "TapFlower", "TapCarrot", "TapToumorokoshi", "TapKinoko", "TapOnion");
         Assert.Contains("view: LIVING3 ", Do("PushButtonGetItem"));
-        game.TapOkura();
+        game.TapNasu();
         Engine.Advance(1f);
         Assert.Contains("(input is off: the tap is dropped)", stage.Do("PushButtonGetItem"));
         Assert.True(stage.SceneChanged);
