@@ -170,8 +170,9 @@ public class RuleTests : Play
         Open("MinigameManager");
         MinigameManager game = (MinigameManager)stage.Manager;
         Do("TapTomato", "TapFlower", "TapCarrot", "TapToumorokoshi", "TapKinoko", "TapOnion");
-        Assert.Contains("view: LIVING3 ", Do("PushButtonGetItem"));
         game.TapNasu();
+        Assert.Contains("view: LIVING3 ", Do("PushButtonGetItem"));
+        game.TapOkura();
         Engine.Advance(1f);
         Assert.Contains("(input is off: the tap is dropped)", stage.Do("PushButtonGetItem"));
         Assert.True(stage.SceneChanged);
