@@ -223,9 +223,8 @@ public class Stage
         // The inventory: ToggleItemN holds Background/ItemImage, the slot's picture.
         GameObject slot = Make("ToggleItem" + (i + 1));
         slot.transform.SetParent(Objects["itemToggleGroup"].transform, false);
-        GameObject background = Make("Background");
+        GameObject background = new GameObject("Background");
         background.transform.SetParent(slot.transform, false);
-        Objects.Remove("Background");
         Objects["imageItemList[" + i + "]"].name = "ItemImage";
         Objects["imageItemList[" + i + "]"].transform.SetParent(background.transform, false);
         Toggle toggle = slot.AddComponent<Toggle>();

@@ -91,7 +91,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float FrameTime = 1f / 30f;
-        internal static double now;
+        private static double now;
         private static int frame;
         private static readonly List<Routine> routines = new List<Routine>();
 
@@ -118,10 +118,9 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in behaviours.Where(b => b.started && Running(b))) {
                 behaviour.Call("Update");
             }
+            // Step also ends the coroutines whose object is gone.
             foreach (Routine routine in routines.ToList()) {
-                if (routine.owner == null) {
-                    routines.Remove(routine);
-                } else if (frame >= routine.frame && now >= routine.wakeAt - 1e-6) {
+                if (routine.owner == null || frame >= routine.frame && now >= routine.wakeAt - 1e-6) {
                     Step(routine);
                 }
             }
