@@ -127,8 +127,8 @@ public class Stage
             object[] arguments;
             try {
                 arguments = method.GetParameters().Select((p, i) => Argument(p.ParameterType, words[i + 1])).ToArray();
-            } catch (FormatException) {
-                return "not a number: " + line + Environment.NewLine + Screen();
+            } catch (Exception e) when (e is FormatException || e is OverflowException) {
+                return "not a number that fits: " + line + Environment.NewLine + Screen();
             }
             if (!targets.TryGetValue(method.Name, out string target) && method.Name.StartsWith("Tap")) {
                 target = char.ToLower(method.Name[3]) + method.Name.Substring(4);
