@@ -541,6 +541,7 @@ public class GameManager : MonoBehaviour {
         // woodBoardのクリア処理
         if (userData.hasClearedWoodBoardQuest == 1) {
             Destroy(woodBoard);
+            living4Door.GetComponent<Image>().sprite = s_openLiving4Door;
         }
 
         // 取得したドライバーのクリア処理
@@ -582,6 +583,7 @@ public class GameManager : MonoBehaviour {
                 imageItemList[itemSpaceNumber].SetActive(true);
             } else {
                 batteryCable.SetActive(true);
+                batteryCable2.SetActive(true);
                 Destroy(imageBattery);
                 groupPhoneDisplay.SetActive(true);
             }
@@ -601,6 +603,8 @@ public class GameManager : MonoBehaviour {
                 itemList[itemSpaceNumber].interactable = true;
                 imageItemList[itemSpaceNumber].GetComponent<Image>().sprite = spriteItemList[4];
                 imageItemList[itemSpaceNumber].SetActive(true);
+            } else {
+                roukaDoor.GetComponent<Image>().sprite = s_openLiving4Door;
             }
         }
 
@@ -1160,6 +1164,7 @@ public class GameManager : MonoBehaviour {
                 toggle.isOn = false;
                 toggle.interactable = false;
                 imageItemList[activeToggleNumber].SetActive(false);
+                userData.hasUsedKey3 = 1;
                 break;
         }
         DataSave();
