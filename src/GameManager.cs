@@ -1241,7 +1241,7 @@ public class GameManager : MonoBehaviour {
     private IEnumerator CoroutineUseKey3() {
         StartCoroutineProcess();
         SingletonMonoBehaviourOld<AdMobManager>.Instance.DestroyBanner();
-        LostItem((int)ItemNumber.KEY3);
+        LostItem(ItemNumber.KEY3);
         PlayAnimation(animUseKey3);
         SingletonMonoBehaviourOld<AudioManager>.Instance.FadeOutBGM(0.1f);
         yield return new WaitForSecondsRealtime(2);
@@ -1270,7 +1270,7 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     private IEnumerator CoroutineUseOil() {
         StartCoroutineProcess();
-        LostItem((int)ItemNumber.OIL);
+        LostItem(ItemNumber.OIL);
         PlayAnimation(animUseOil);
         yield return new WaitForSeconds(2.5f);
         PlaySE("correct");
@@ -1324,7 +1324,7 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseDogtoy() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.DOG_TOY);
+        LostItem(ItemNumber.DOG_TOY);
         PlayAnimation(animUseDogtoy);
         yield return new WaitForSeconds(2);
         PlaySE("item_throw");
@@ -1374,7 +1374,7 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseKey2() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.KEY2);
+        LostItem(ItemNumber.KEY2);
         PlayAnimation(animUseKey2);
         yield return new WaitForSeconds(2);
         PlaySE("lock_open");
@@ -1418,7 +1418,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapCap() {
-        GetItem(cap, (int) ItemNumber.CAP);
+        GetItem(cap, ItemNumber.CAP);
     }
     
     public void TapNearBath2() {
@@ -1471,13 +1471,13 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapColorSwitchLightEffect() {
-        GetItem(colorSwitchLightEffect, (int) ItemNumber.COIN);
+        GetItem(colorSwitchLightEffect, ItemNumber.COIN);
     }
     #endregion
 
     #region Event - Washitu1
     public void TapWashitu1LightEffect() {
-        GetItem(washituLightEffect, (int) ItemNumber.DRIVER);
+        GetItem(washituLightEffect, ItemNumber.DRIVER);
     }
 
     public void TapNearWashitu1Window() {
@@ -1500,16 +1500,15 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseCarrot() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.CARROT);
+        LostItem(ItemNumber.CARROT);
         PlayAnimation(animUseCarrot);
         yield return new WaitForSeconds(2);
         putCarrot.SetActive(true);
         yield return new WaitForSeconds(2);
         dogtoy.SetActive(true);
         // Same position as the one used when restoring in DataLoading.
-        Vector3 pos = new Vector3(175, -345, 0);
         PlaySE("item_throw");
-        rabbit.transform.DOLocalJump(pos, 500, 2, 1.5f);
+        rabbit.transform.DOLocalJump(new Vector3(175, -345, 0), 500, 2, 1.5f);
         yield return new WaitForSeconds(2);
         PlaySE("correct");
         rabbit.GetComponent<Image>().sprite = s_happyRabbit;
@@ -1517,7 +1516,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapNearDogToy() {
-        GetItem(dogtoy, (int) ItemNumber.DOG_TOY);
+        GetItem(dogtoy, ItemNumber.DOG_TOY);
     }
 
     /// <summary>
@@ -1560,7 +1559,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapAkapen() {
-        GetItem(akapen, (int) ItemNumber.AKAPEN);
+        GetItem(akapen, ItemNumber.AKAPEN);
     }
 
     /// <summary>
@@ -1677,7 +1676,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapWashitu2Battery() {
-        GetItem(washituBattery, (int) ItemNumber.BATTERY);
+        GetItem(washituBattery, ItemNumber.BATTERY);
     }
     #endregion
 
@@ -1690,7 +1689,7 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseDriver() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.DRIVER);
+        LostItem(ItemNumber.DRIVER);
         PlayAnimation(animUseDriver);
         yield return new WaitForSeconds(6);
         PlaySE("switch");
@@ -1706,7 +1705,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapKey1() {
-        GetItem(key1, (int) ItemNumber.KEY1);
+        GetItem(key1, ItemNumber.KEY1);
     }
 
     public void TapNearLeftPicture() {
@@ -1742,7 +1741,7 @@ public class GameManager : MonoBehaviour {
     private IEnumerator CoroutineUseCoin() {
         eventSystem.enabled = false;
         HideZoomCloseButton();
-        LostItem((int) ItemNumber.COIN);
+        LostItem(ItemNumber.COIN);
         PlayAnimation(animUseCoin);
         yield return new WaitForSeconds(1.5f);
         PlaySE("money");
@@ -1755,8 +1754,7 @@ public class GameManager : MonoBehaviour {
         PlaySE("put");
         yield return new WaitForSeconds(2);
         key3.SetActive(true);
-        Vector3 pos = new Vector3(-95, 5, 0);
-        key3.transform.DOLocalMove(pos, 2);
+        key3.transform.DOLocalMove(new Vector3(-95, 5, 0), 2);
         yield return new WaitForSeconds(3);
         PlaySE("correct");
         DisplayZoomCloseButton();
@@ -1764,7 +1762,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapKey3() {
-        GetItem(key3, (int) ItemNumber.KEY3);
+        GetItem(key3, ItemNumber.KEY3);
     }
     #endregion
 
@@ -1846,7 +1844,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapShelfLightEffect() {
-        GetItem(shelfLightEffect, (int) ItemNumber.HATAKI);
+        GetItem(shelfLightEffect, ItemNumber.HATAKI);
     }
     #endregion
 
@@ -1862,7 +1860,7 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseKey1() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.KEY1);
+        LostItem(ItemNumber.KEY1);
         PlayAnimation(animUseKey1);
         yield return new WaitForSeconds(2);
         PlaySE("lock_open");
@@ -1906,7 +1904,7 @@ public class GameManager : MonoBehaviour {
         yield return new WaitForSeconds(1.5f);
         // クエストクリア保存
         userData.hasClearedCalendarQuest = 1;
-        LostItem((int) ItemNumber.AKAPEN);
+        LostItem(ItemNumber.AKAPEN);
         PlaySE("paper");
         yield return new WaitForSeconds(0.5f);
         key2.SetActive(true);
@@ -1917,7 +1915,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapKey2() {
-        GetItem(key2, (int) ItemNumber.KEY2);
+        GetItem(key2, ItemNumber.KEY2);
     }
 
     /// <summary>
@@ -1959,7 +1957,7 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseBattery() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.BATTERY);
+        LostItem(ItemNumber.BATTERY);
         PlayAnimation(animUseBattery);
         yield return new WaitForSeconds(2);
         PlaySE("switch");
@@ -2066,7 +2064,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapOil() {
-        GetItem(oil, (int) ItemNumber.OIL);
+        GetItem(oil, ItemNumber.OIL);
     }
 
     public void TapNearLiving3Suidou() {
@@ -2091,7 +2089,7 @@ public class GameManager : MonoBehaviour {
     private IEnumerator CoroutineUseCap() {
         eventSystem.enabled = false;
         HideZoomCloseButton();
-        LostItem((int) ItemNumber.CAP);
+        LostItem(ItemNumber.CAP);
         PlayAnimation(animUseCap);
         yield return new WaitForSeconds(3);
         PlaySE("put");
@@ -2116,10 +2114,10 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     private IEnumerator CoroutineUseZoukin() {
         eventSystem.enabled = false;
-        LostItem((int) ItemNumber.ZOUKIN);
+        LostItem(ItemNumber.ZOUKIN);
         PlayAnimation(animUseZoukin);
         yield return new WaitForSeconds(4);
-        GetItem(null, (int) ItemNumber.WET_ZOUKIN);
+        GetItem(null, ItemNumber.WET_ZOUKIN);
         eventSystem.enabled = true;
     }
 
@@ -2145,8 +2143,7 @@ public class GameManager : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
         PlaySE("correct");
         yield return new WaitForSeconds(1);
-        Vector3 pos = new Vector3(-54, -568, 0);
-        stoveDoor.transform.DOLocalMove(pos, 1);
+        stoveDoor.transform.DOLocalMove(new Vector3(-54, -568, 0), 1);
         PlaySE("sliding_door");
         yield return new WaitForSeconds(1);
         Destroy(arrowGroup);
@@ -2159,7 +2156,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapStoveLightEffect() {
-        GetItem(stoveLightEffect, (int) ItemNumber.PIZZA);
+        GetItem(stoveLightEffect, ItemNumber.PIZZA);
     }
 
     public void TapNearLiving3Reizouko() {
@@ -2212,11 +2209,11 @@ public class GameManager : MonoBehaviour {
     }
 
     public void TapCarrot() {
-        GetItem(carrot, (int) ItemNumber.CARROT);
+        GetItem(carrot, ItemNumber.CARROT);
     }
 
     public void TapItemZoukin() {
-        GetItem(zoukin, (int)ItemNumber.ZOUKIN);
+        GetItem(zoukin, ItemNumber.ZOUKIN);
     }
     #endregion
 
@@ -2252,7 +2249,7 @@ public class GameManager : MonoBehaviour {
 
     private IEnumerator CoroutineUseHataki() {
         StartCoroutineProcess();
-        LostItem((int) ItemNumber.HATAKI);
+        LostItem(ItemNumber.HATAKI);
         PlayAnimation(animUseHataki);
         yield return new WaitForSeconds(2);
         PlaySE("hataki");
@@ -2373,7 +2370,7 @@ public class GameManager : MonoBehaviour {
     private IEnumerator CoroutineUsePizza() {
         StartCoroutineProcess();
         yield return new WaitForSeconds(0.5f);
-        LostItem((int) ItemNumber.PIZZA);
+        LostItem(ItemNumber.PIZZA);
         PlaySE("put");
         pizza.SetActive(true);
         EndCoroutineProcess();
@@ -2696,10 +2693,7 @@ public class GameManager : MonoBehaviour {
         }
         HideMessage();
         DisplayWall();
-        // This local pos hides the field of the same name. It is only logged here. DisplayWall and
-        // the fade callback use the field.
-        Vector3 pos = panelWalls.transform.localPosition;
-        Debug.Log(pos);
+        Debug.Log(panelWalls.transform.localPosition);
     }
 
     /// <summary>
@@ -3141,7 +3135,7 @@ public class GameManager : MonoBehaviour {
             snsText.Length = 0;
             snsText.Append("脱出ゲーム「名探偵ひよこ３ - 自宅編」 今回は可愛いひよこを自宅から救い出そう！ #脱出ゲーム #名探偵ひよこ \n");
             snsUrl.Length = 0;
-            snsUrl.Append( "http://links.example/DetectiveHiyoko3");;
+            snsUrl.Append( "http://links.example/DetectiveHiyoko3");
             SocialConnector.SocialConnector.Share(snsText.ToString(), snsUrl.ToString());
         }
     }

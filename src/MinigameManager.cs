@@ -379,8 +379,7 @@ public class MinigameManager : MonoBehaviour {
             };
             this.fade.FadeInFinished += () => { // フェードイン終了時
                   SwitchButtonDisplay();
-                  // This reads the field pos that DisplayWall just set. The local pos in
-                  // MoveProcess is a different variable.
+                  // This reads the field pos that DisplayWall just set.
                   panelWalls.transform.localPosition = pos;
             };
             this.fade.FadeOutFinished += () => { // フェードアウト終了時
@@ -977,10 +976,7 @@ public class MinigameManager : MonoBehaviour {
             if (this._isSoundMove) PlaySE("move_button");
             HideMessage();
             DisplayWall();
-            // This local hides the field of the same name. It only reads the current panel
-            // position for the log and changes nothing.
-            Vector3 pos = panelWalls.transform.localPosition;
-            Debug.Log(pos);
+            Debug.Log(panelWalls.transform.localPosition);
       }
 
       // 切り替え先の壁表示処理
