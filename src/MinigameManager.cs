@@ -323,7 +323,7 @@ public class MinigameManager : MonoBehaviour {
 
       private void Awake(){
             // Set in Awake so that the first DisplayWall in Start opens on wall 27.
-            _wallNumber = 27;
+            _wallNumber = WallNumber.LIVING3;
             snsUrl = new System.Text.StringBuilder();
             snsText = new System.Text.StringBuilder();
       }
@@ -389,12 +389,12 @@ public class MinigameManager : MonoBehaviour {
 
       // 脱出ゲーム用処理
       public void TapNearEntranceDoor(){
-            _wallNumber = 1;
+            _wallNumber = WallNumber.ENTRANCE;
             MoveProcess();
       }
 
       public void TapNearRoukaDoor(){
-            _wallNumber = 7;
+            _wallNumber = WallNumber.BATH1;
             this._isFadeMove = true;
             this._isSoundMove = false;
             PlaySE("sliding_door");
@@ -402,7 +402,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearBath1Door(){
-            _wallNumber = 8;
+            _wallNumber = WallNumber.BATH2;
             this._isFadeMove = true;
             this._isSoundMove = false;
             PlaySE("door_open");
@@ -410,12 +410,12 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearBath1Mirror(){
-            _wallNumber = 4;
+            _wallNumber = WallNumber.BATH1_MIRROR;
             MoveProcess();
       }
 
       public void TapNearBath1Under(){
-            _wallNumber = 5;
+            _wallNumber = WallNumber.BATH1_BOTTLES;
             MoveProcess();
       }
 
@@ -424,12 +424,12 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearBath2(){
-            _wallNumber = 9;
+            _wallNumber = WallNumber.BATH2_UP;
             MoveProcess();
       }
 
       public void TapNearBath2Button(){
-            _wallNumber = 10;
+            _wallNumber = WallNumber.BATH2_BUTTONS;
             MoveProcess();
       }
 
@@ -451,7 +451,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearWashitu1Window(){
-            _wallNumber = 11;
+            _wallNumber = WallNumber.WASHITU1_WINDOW;
             MoveProcess();
       }
 
@@ -508,7 +508,7 @@ public class MinigameManager : MonoBehaviour {
                   DisplayMessage("暗くてよく見えないのう…。");
                   return;
             }
-            _wallNumber = 13;
+            _wallNumber = WallNumber.WASHITU2_TABLE;
             MoveProcess();
       }
 
@@ -531,7 +531,7 @@ public class MinigameManager : MonoBehaviour {
                   DisplayMessage("暗くてよく見えないのう…。");
                   return;
             }
-            _wallNumber = 15;
+            _wallNumber = WallNumber.WASHITU2_MIRROR;
             MoveProcess();
       }
 
@@ -540,7 +540,7 @@ public class MinigameManager : MonoBehaviour {
                   DisplayMessage("暗くてよく見えないのう…。");
                   return;
             }
-            _wallNumber = 17;
+            _wallNumber = WallNumber.WASHITU2_CHAIR;
             MoveProcess();
       }
 
@@ -555,17 +555,17 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLeftPicture(){
-            _wallNumber = 18;
+            _wallNumber = WallNumber.LIVING1_L_PICTURE;
             MoveProcess();
       }
 
       public void TapNearRightPicture(){
-            _wallNumber = 19;
+            _wallNumber = WallNumber.LIVING1_R_PICTURE;
             MoveProcess();
       }
 
       public void TapNearLiving1Shelf(){
-            _wallNumber = 21;
+            _wallNumber = WallNumber.LIVING1_SHELF;
             MoveProcess();
       }
 
@@ -579,7 +579,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLiving2Door(){
-            _wallNumber = 3;
+            _wallNumber = WallNumber.ROUKA;
             this._isFadeMove = true;
             this._isSoundMove = false;
             PlaySE("door_open");
@@ -587,12 +587,12 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLiving2Calendar(){
-            _wallNumber = 23;
+            _wallNumber = WallNumber.LIVING2_CALENDAR;
             MoveProcess();
       }
 
       public void TapNearLiving2Phone(){
-            _wallNumber = 25;
+            _wallNumber = WallNumber.LIVING2_PHONE;
             MoveProcess();
       }
 
@@ -625,17 +625,17 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLiving3Reizouko(){
-            _wallNumber = 28;
+            _wallNumber = WallNumber.LIVING3_REIZOUKO;
             MoveProcess();
       }
 
       public void TapNearLiving3Kitchen(){
-            _wallNumber = 26;
+            _wallNumber = WallNumber.LIVING3_KITCHEN;
             MoveProcess();
       }
 
       public void TapNearLiving3Sofa(){
-            _wallNumber = 29;
+            _wallNumber = WallNumber.LIVING3_SOFA;
             MoveProcess();
       }
 
@@ -644,7 +644,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapLiving4Door(){
-            _wallNumber = 12;
+            _wallNumber = WallNumber.WASHITU1;
             this._isFadeMove = true;
             this._isSoundMove = false;
             PlaySE("sliding_door");
@@ -652,7 +652,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLiving4Door(){
-            _wallNumber = 12;
+            _wallNumber = WallNumber.WASHITU1;
             this._isFadeMove = true;
             this._isSoundMove = false;
             PlaySE("sliding_door");
@@ -660,7 +660,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLiving4Shelf(){
-            _wallNumber = 32;
+            _wallNumber = WallNumber.LIVING4_SHELF;
             MoveProcess();
       }
 
@@ -669,22 +669,22 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapNearLiving5Window(){
-            _wallNumber = 37;
+            _wallNumber = WallNumber.LIVING5_WINDOW;
             MoveProcess();
       }
 
       public void TapNearLiving5LeftPlate(){
-            _wallNumber = 36;
+            _wallNumber = WallNumber.LIVING5_LEFT_PLATE;
             MoveProcess();
       }
 
       public void TapNearLiving5RightPlate(){
-            _wallNumber = 35;
+            _wallNumber = WallNumber.LIVING5_RIGHT_PLATE;
             MoveProcess();
       }
 
       public void TapNearLiving5Kakejiku(){
-            _wallNumber = 34;
+            _wallNumber = WallNumber.LIVING5_KAKEJIKU;
             MoveProcess();
       }
 
@@ -796,23 +796,23 @@ public class MinigameManager : MonoBehaviour {
       /// </summary>
       public void PointerDownMoveRight(){
             switch (_wallNumber){
-                  case 20:
-                        _wallNumber = 24;
+                  case WallNumber.LIVING1:
+                        _wallNumber = WallNumber.LIVING2;
                         break;
-                  case 24:
-                        _wallNumber = 27;
+                  case WallNumber.LIVING2:
+                        _wallNumber = WallNumber.LIVING3;
                         break;
-                  case 27:
-                        _wallNumber = 31;
+                  case WallNumber.LIVING3:
+                        _wallNumber = WallNumber.LIVING4;
                         break;
-                  case 31:
-                        _wallNumber = 33;
+                  case WallNumber.LIVING4:
+                        _wallNumber = WallNumber.LIVING5;
                         break;
-                  case 33:
-                        _wallNumber = 20;
+                  case WallNumber.LIVING5:
+                        _wallNumber = WallNumber.LIVING1;
                         break;
-                  case 12:
-                        _wallNumber = 16;
+                  case WallNumber.WASHITU1:
+                        _wallNumber = WallNumber.WASHITU2;
                         break;
                   default: break;
             }
@@ -824,23 +824,23 @@ public class MinigameManager : MonoBehaviour {
       /// </summary>
       public void PointerDownMoveLeft(){
             switch (_wallNumber){
-                  case 20:
-                        _wallNumber = 33;
+                  case WallNumber.LIVING1:
+                        _wallNumber = WallNumber.LIVING5;
                         break;
-                  case 24:
-                        _wallNumber = 20;
+                  case WallNumber.LIVING2:
+                        _wallNumber = WallNumber.LIVING1;
                         break;
-                  case 27:
-                        _wallNumber = 24;
+                  case WallNumber.LIVING3:
+                        _wallNumber = WallNumber.LIVING2;
                         break;
-                  case 31:
-                        _wallNumber = 27;
+                  case WallNumber.LIVING4:
+                        _wallNumber = WallNumber.LIVING3;
                         break;
-                  case 33:
-                        _wallNumber = 31;
+                  case WallNumber.LIVING5:
+                        _wallNumber = WallNumber.LIVING4;
                         break;
-                  case 16:
-                        _wallNumber = 12;
+                  case WallNumber.WASHITU2:
+                        _wallNumber = WallNumber.WASHITU1;
                         break;
                   default: break;
             }
@@ -853,116 +853,116 @@ public class MinigameManager : MonoBehaviour {
       /// </summary>
       public void PointerDownMoveBack(){
             switch (_wallNumber){
-                  case  1:
-                        _wallNumber = 3;
+                  case WallNumber.ENTRANCE:
+                        _wallNumber = WallNumber.ROUKA;
                         break;
-                  case  2:
-                        _wallNumber = 3;
+                  case WallNumber.ROUKA_DOOR:
+                        _wallNumber = WallNumber.ROUKA;
                         break;
                   // Crossing a door uses a fade and a door sound. The move sound is skipped so the
                   // two sounds do not overlap.
-                  case  3:
-                        _wallNumber = 24;
+                  case WallNumber.ROUKA:
+                        _wallNumber = WallNumber.LIVING2;
                         this._isFadeMove = true;
                         this._isSoundMove = false;
                         PlaySE("door_open");
                         break;
-                  case  4:
-                        _wallNumber = 7;
+                  case WallNumber.BATH1_MIRROR:
+                        _wallNumber = WallNumber.BATH1;
                         break;
-                  case  5:
-                        _wallNumber = 7;
+                  case WallNumber.BATH1_BOTTLES:
+                        _wallNumber = WallNumber.BATH1;
                         break;
-                  case  6:
-                        _wallNumber = 7;
+                  case WallNumber.BATH1_DOOR:
+                        _wallNumber = WallNumber.BATH1;
                         break;
-                  case  7:
-                        _wallNumber = 3;
+                  case WallNumber.BATH1:
+                        _wallNumber = WallNumber.ROUKA;
                         this._isFadeMove = true;
                         this._isSoundMove = false;
                         PlaySE("sliding_door");
                         break;
-                  case  8:
-                        _wallNumber = 7;
+                  case WallNumber.BATH2:
+                        _wallNumber = WallNumber.BATH1;
                         this._isFadeMove = true;
                         this._isSoundMove = false;
                         PlaySE("door_open");
                         break;
-                  case  9:
-                        _wallNumber = 8;
+                  case WallNumber.BATH2_UP:
+                        _wallNumber = WallNumber.BATH2;
                         break;
-                  case 10:
-                        _wallNumber = 8;
+                  case WallNumber.BATH2_BUTTONS:
+                        _wallNumber = WallNumber.BATH2;
                         break;
-                  case 11:
-                        _wallNumber = 12;
+                  case WallNumber.WASHITU1_WINDOW:
+                        _wallNumber = WallNumber.WASHITU1;
                         break;
-                  case 12:
-                        _wallNumber = 31;
+                  case WallNumber.WASHITU1:
+                        _wallNumber = WallNumber.LIVING4;
                         this._isFadeMove = true;
                         this._isSoundMove = false;
                         PlaySE("sliding_door");
                         break;
-                  case 13:
-                        _wallNumber = 16;
+                  case WallNumber.WASHITU2_TABLE:
+                        _wallNumber = WallNumber.WASHITU2;
                         break;
-                  case 14:
-                        _wallNumber = 16;
+                  case WallNumber.WASHITU2_SWITCH:
+                        _wallNumber = WallNumber.WASHITU2;
                         break;
-                  case 15:
-                        _wallNumber = 16;
+                  case WallNumber.WASHITU2_MIRROR:
+                        _wallNumber = WallNumber.WASHITU2;
                         break;
                   // Leaving the chair view puts the chair back in place and makes it tappable
                   // again, so this view always opens with the chair in its start position.
-                  case 17:
-                        _wallNumber = 16;
+                  case WallNumber.WASHITU2_CHAIR:
+                        _wallNumber = WallNumber.WASHITU2;
                         washituChair.transform.localPosition = new Vector3(-17f, -80f, 0f);
                         this.washituChair.GetComponent<Image>().raycastTarget = true;
                         break;
-                  case 18:
-                        _wallNumber = 20;
+                  case WallNumber.LIVING1_L_PICTURE:
+                        _wallNumber = WallNumber.LIVING1;
                         break;
-                  case 19:
-                        _wallNumber = 20;
+                  case WallNumber.LIVING1_R_PICTURE:
+                        _wallNumber = WallNumber.LIVING1;
                         break;
-                  case 21:
-                        _wallNumber = 20;
+                  case WallNumber.LIVING1_SHELF:
+                        _wallNumber = WallNumber.LIVING1;
                         break;
-                  case 22:
-                        _wallNumber = 24;
+                  case WallNumber.LIVING2_DOOR:
+                        _wallNumber = WallNumber.LIVING2;
                         break;
-                  case 23:
-                        _wallNumber = 24;
+                  case WallNumber.LIVING2_CALENDAR:
+                        _wallNumber = WallNumber.LIVING2;
                         break;
-                  case 25:
-                        _wallNumber = 24;
+                  case WallNumber.LIVING2_PHONE:
+                        _wallNumber = WallNumber.LIVING2;
                         break;
-                  case 26:
-                        _wallNumber = 27;
+                  case WallNumber.LIVING3_KITCHEN:
+                        _wallNumber = WallNumber.LIVING3;
                         break;
-                  case 28:
-                        _wallNumber = 27;
+                  case WallNumber.LIVING3_REIZOUKO:
+                        _wallNumber = WallNumber.LIVING3;
                         break;
-                  case 29:
-                        _wallNumber = 27;
+                  case WallNumber.LIVING3_SOFA:
+                        _wallNumber = WallNumber.LIVING3;
                         break;
-                  case 30:
-                        _wallNumber = 31;
+                  case WallNumber.LIVING4_DOOR:
+                        _wallNumber = WallNumber.LIVING4;
                         break;
-                  case 32:
-                        _wallNumber = 31;
+                  case WallNumber.LIVING4_SHELF:
+                        _wallNumber = WallNumber.LIVING4;
                         break;
-                  case 34:
-                        _wallNumber = 33;
+                  case WallNumber.LIVING5_KAKEJIKU:
+                        _wallNumber = WallNumber.LIVING5;
                         break;
-                  case 36:
-                        _wallNumber = 33;
+                  case WallNumber.LIVING5_LEFT_PLATE:
+                        _wallNumber = WallNumber.LIVING5;
                         break;
-                  case 35:
-                        _wallNumber = 33;
+                  case WallNumber.LIVING5_RIGHT_PLATE:
+                        _wallNumber = WallNumber.LIVING5;
                         break;
-                  case 37:
-                        _wallNumber = 33;
+                  case WallNumber.LIVING5_WINDOW:
+                        _wallNumber = WallNumber.LIVING5;
                         break;
                   default: break;
             }
@@ -982,115 +982,115 @@ public class MinigameManager : MonoBehaviour {
       // 切り替え先の壁表示処理
       private void DisplayWall() {
             switch (_wallNumber) {
-                  case 1:
+                  case WallNumber.ENTRANCE:
                         pos = WallPosition.ENTRANCE;
                         break;
-                  case 2:
+                  case WallNumber.ROUKA_DOOR:
                         pos = WallPosition.ROUKA_DOOR;
                         break;
-                  case 3:
+                  case WallNumber.ROUKA:
                         pos = WallPosition.ROUKA;
                         break;
-                  case 4:
+                  case WallNumber.BATH1_MIRROR:
                         pos = WallPosition.BATH1_MIRROR;
                         break;
-                  case 5:
+                  case WallNumber.BATH1_BOTTLES:
                         pos = WallPosition.BATH1_BOTTLES;
                         break;
-                  case 6:
+                  case WallNumber.BATH1_DOOR:
                         pos = WallPosition.BATH1_DOOR;
                         break;
-                  case 7:
+                  case WallNumber.BATH1:
                         pos = WallPosition.BATH1;
                         break;
-                  case 8:
+                  case WallNumber.BATH2:
                         pos = WallPosition.BATH2;
                         break;
-                  case 9:
+                  case WallNumber.BATH2_UP:
                         pos = WallPosition.BATH2_UP;
                         break;
-                  case 10:
+                  case WallNumber.BATH2_BUTTONS:
                         pos = WallPosition.BATH2_BUTTONS;
                         break;
-                  case 11:
+                  case WallNumber.WASHITU1_WINDOW:
                         pos = WallPosition.WASHITU1_WINDOW;
                         break;
-                  case 12:
+                  case WallNumber.WASHITU1:
                         pos = WallPosition.WASHITU1;
                         break;
-                  case 13:
+                  case WallNumber.WASHITU2_TABLE:
                         pos = WallPosition.WASHITU2_TABLE;
                         break;
-                  case 14:
+                  case WallNumber.WASHITU2_SWITCH:
                         pos = WallPosition.WASHITU2_SWITCH;
                         break;
-                  case 15:
+                  case WallNumber.WASHITU2_MIRROR:
                         pos = WallPosition.WASHITU2_MIRROR;
                         break;
-                  case 16:
+                  case WallNumber.WASHITU2:
                         pos = WallPosition.WASHITU2;
                         break;
-                  case 17:
+                  case WallNumber.WASHITU2_CHAIR:
                         pos = WallPosition.WASHITU2_CHAIR;
                         break;
-                  case 18:
+                  case WallNumber.LIVING1_L_PICTURE:
                         pos = WallPosition.LIVING1_L_PICTURE;
                         break;
-                  case 19:
+                  case WallNumber.LIVING1_R_PICTURE:
                         pos = WallPosition.LIVING1_R_PICTURE;
                         break;
-                  case 20:
+                  case WallNumber.LIVING1:
                         pos = WallPosition.LIVING1;
                         break;
-                  case 21:
+                  case WallNumber.LIVING1_SHELF:
                         pos = WallPosition.LIVING1_SHELF;
                         break;
-                  case 22:
+                  case WallNumber.LIVING2_DOOR:
                         pos = WallPosition.LIVING2_DOOR;
                         break;
-                  case 23:
+                  case WallNumber.LIVING2_CALENDAR:
                         pos = WallPosition.LIVING2_CALENDAR;
                         break;
-                  case 24:
+                  case WallNumber.LIVING2:
                         pos = WallPosition.LIVING2;
                         break;
-                  case 25:
+                  case WallNumber.LIVING2_PHONE:
                         pos = WallPosition.LIVING2_PHONE;
                         break;
-                  case 26:
+                  case WallNumber.LIVING3_KITCHEN:
                         pos = WallPosition.LIVING3_KITCHEN;
                         break;
-                  case 27:
+                  case WallNumber.LIVING3:
                         pos = WallPosition.LIVING3;
                         break;
-                  case 28:
+                  case WallNumber.LIVING3_REIZOUKO:
                         pos = WallPosition.LIVING3_REIZOUKO;
                         break;
-                  case 29:
+                  case WallNumber.LIVING3_SOFA:
                         pos = WallPosition.LIVING3_SOFA;
                         break;
-                  case 30:
+                  case WallNumber.LIVING4_DOOR:
                         pos = WallPosition.LIVING4_DOOR;
                         break;
-                  case 31:
+                  case WallNumber.LIVING4:
                         pos = WallPosition.LIVING4;
                         break;
-                  case 32:
+                  case WallNumber.LIVING4_SHELF:
                         pos = WallPosition.LIVING4_SHELF;
                         break;
-                  case 33:
+                  case WallNumber.LIVING5:
                         pos = WallPosition.LIVING5;
                         break;
-                  case 34:
+                  case WallNumber.LIVING5_KAKEJIKU:
                         pos = WallPosition.LIVING5_KAKEJIKU;
                         break;
-                  case 36:
+                  case WallNumber.LIVING5_LEFT_PLATE:
                         pos = WallPosition.LIVING5_LEFT_PLATE;
                         break;
-                  case 35:
+                  case WallNumber.LIVING5_RIGHT_PLATE:
                         pos = WallPosition.LIVING5_RIGHT_PLATE;
                         break;
-                  case 37:
+                  case WallNumber.LIVING5_WINDOW:
                         pos = WallPosition.LIVING5_WINDOW;
                         break;
                   default:
@@ -1116,153 +1116,153 @@ public class MinigameManager : MonoBehaviour {
             // Ring walls (20, 24, 27, 31, 33) show both side buttons and no back button. Walls 12
             // and 16 show one side button each. Every other wall shows only the back button.
             switch (_wallNumber) {
-                  case 1:
+                  case WallNumber.ENTRANCE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 2:
+                  case WallNumber.ROUKA_DOOR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 3:
+                  case WallNumber.ROUKA:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 4:
+                  case WallNumber.BATH1_MIRROR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 5:
+                  case WallNumber.BATH1_BOTTLES:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 6:
+                  case WallNumber.BATH1_DOOR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 7:
+                  case WallNumber.BATH1:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 8:
+                  case WallNumber.BATH2:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 9:
+                  case WallNumber.BATH2_UP:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 10:
+                  case WallNumber.BATH2_BUTTONS:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 11:
+                  case WallNumber.WASHITU1_WINDOW:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 12:
+                  case WallNumber.WASHITU1:
                         HideLeftButton();
                         DisplayRightButton();
                         DisplayBackButton();
                         break;
-                  case 13:
+                  case WallNumber.WASHITU2_TABLE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 14:
+                  case WallNumber.WASHITU2_SWITCH:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 15:
+                  case WallNumber.WASHITU2_MIRROR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 16:
+                  case WallNumber.WASHITU2:
                         HideRightButton();
                         HideBackButton();
                         DisplayLeftButton();
                         break;
-                  case 17:
+                  case WallNumber.WASHITU2_CHAIR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 18:
+                  case WallNumber.LIVING1_L_PICTURE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 19:
+                  case WallNumber.LIVING1_R_PICTURE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 20:
+                  case WallNumber.LIVING1:
                         HideBackButton();
                         DisplaySideButton();
                         break;
-                  case 21:
+                  case WallNumber.LIVING1_SHELF:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 22:
+                  case WallNumber.LIVING2_DOOR:
                         DisplayBackButton();
                         HideSideButton();
                         break;
-                  case 23:
+                  case WallNumber.LIVING2_CALENDAR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 24:
+                  case WallNumber.LIVING2:
                         HideBackButton();
                         DisplaySideButton();
                         break;
-                  case 25:
+                  case WallNumber.LIVING2_PHONE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 26:
+                  case WallNumber.LIVING3_KITCHEN:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 27:
+                  case WallNumber.LIVING3:
                         HideBackButton();
                         DisplaySideButton();
                         break;
-                  case 28:
+                  case WallNumber.LIVING3_REIZOUKO:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 29:
+                  case WallNumber.LIVING3_SOFA:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 30:
+                  case WallNumber.LIVING4_DOOR:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 31:
+                  case WallNumber.LIVING4:
                         HideBackButton();
                         DisplaySideButton();
                         break;
-                  case 32:
+                  case WallNumber.LIVING4_SHELF:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 33:
+                  case WallNumber.LIVING5:
                         HideBackButton();
                         DisplaySideButton();
                         break;
-                  case 34:
+                  case WallNumber.LIVING5_KAKEJIKU:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 36:
+                  case WallNumber.LIVING5_LEFT_PLATE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 35:
+                  case WallNumber.LIVING5_RIGHT_PLATE:
                         HideSideButton();
                         DisplayBackButton();
                         break;
-                  case 37:
+                  case WallNumber.LIVING5_WINDOW:
                         HideSideButton();
                         DisplayBackButton();
                         break;
