@@ -841,7 +841,7 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     private void GetItem(GameObject obj, int itemNumber) {
         int itemSpaceNumber = FindItemSpace();
-        if (itemSpaceNumber == 5) {
+        if (itemSpaceNumber == ItemListIndex.OVER) {
             DisplayMessage("アイテムがいっぱいでこれ以上は持てないのじゃ。");
             return;
         }
@@ -1046,15 +1046,15 @@ public class GameManager : MonoBehaviour {
         Toggle activeToggle = itemToggleGroup.ActiveToggles().First();
         if(activeToggle != null) {
             switch (activeToggle.name) {
-                case "ToggleItem1":
+                case ToggleName.ITEM_1:
                     return 0;
-                case "ToggleItem2":
+                case ToggleName.ITEM_2:
                     return 1;
-                case "ToggleItem3":
+                case ToggleName.ITEM_3:
                     return 2;
-                case "ToggleItem4":
+                case ToggleName.ITEM_4:
                     return 3;
-                case "ToggleItem5":
+                case ToggleName.ITEM_5:
                     return 4;
                 default:
                     break;
@@ -2041,7 +2041,7 @@ public class GameManager : MonoBehaviour {
     private void CheckTimeText() {
         int left = System.Convert.ToInt32(textLeftTime.GetComponent<Text>().text);
         int right = System.Convert.ToInt32(textRightTime.GetComponent<Text>().text);
-        if (left == 12 && right == 18) {
+        if (left == Kitchen.CORRECT_LEFT_TIME && right == Kitchen.CORRECT_RIGHT_TIME) {
             StartCoroutine(CoroutineClearKitchenTimeQuest());
         }
     }

@@ -434,7 +434,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapToumorokoshi(){
-            GetItem(toumorokoshi, 3);
+            GetItem(toumorokoshi, MinigameItem.M_TOUMOROKOSHI);
             CheckAllItemGet();
       }
 
@@ -446,7 +446,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapCarrot(){
-            GetItem(carrot, 1);
+            GetItem(carrot, MinigameItem.M_CARROT);
             CheckAllItemGet();
       }
 
@@ -497,7 +497,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapOkura(){
-            GetItem(okura, 2);
+            GetItem(okura, MinigameItem.M_OKURA);
             CheckAllItemGet();
       }
 
@@ -574,7 +574,7 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapOnion(){
-            GetItem(onion, 6);
+            GetItem(onion, MinigameItem.M_ONION);
             CheckAllItemGet();
       }
 
@@ -693,12 +693,12 @@ public class MinigameManager : MonoBehaviour {
       }
 
       public void TapKinoko(){
-            GetItem(kinoko, 4);
+            GetItem(kinoko, MinigameItem.M_KINOKO);
             CheckAllItemGet();
       }
 
       public void TapTomato(){
-            GetItem(tomato, 0);
+            GetItem(tomato, MinigameItem.M_TOMATO);
             CheckAllItemGet();
       }
 
@@ -737,7 +737,7 @@ public class MinigameManager : MonoBehaviour {
       public void TapNasu() {
             // null is passed because the nasu is not a fixed scene object that GetItem can
             // destroy.
-            GetItem(null, 5);
+            GetItem(null, MinigameItem.M_NASU);
             CheckAllItemGet();
       }
 
