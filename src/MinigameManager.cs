@@ -619,8 +619,8 @@ public class MinigameManager : MonoBehaviour {
 
       public void TapLiving3Suidou(){
             // Each tap flips the water's active state.
-            bool msgEnable = suidouWater.activeInHierarchy;
-            suidouWater.SetActive(!msgEnable);
+            bool suidouActive = suidouWater.activeInHierarchy;
+            suidouWater.SetActive(!suidouActive);
             PlaySE("suidou");
       }
 
