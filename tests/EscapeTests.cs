@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of the escape-game scene, played through its handlers.
+// One test for each thing the escape-game scene lets the player do, played through its handlers.
 public class EscapeTests : Play
 {
     private GameManager Game => (GameManager)stage.Manager;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of the vegetable scene, played through its handlers.
+// One test for each thing the vegetable scene lets the player do, played through its handlers.
 public class MinigameTests : Play
 {
     // Every find but the onion, each the way the scene offers it.

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules the jobs rest on: inventory, puzzles' wheels and wrong tries, restoring, hints, fades.
+// The rules that play rests on: inventory, puzzles' wheels and wrong tries, restoring, hints, fades.
 public class RuleTests : Play
 {
     private GameManager Game => (GameManager)stage.Manager;
